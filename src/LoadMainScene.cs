@@ -5,8 +5,6 @@ public class LoadMainScene : MonoBehaviour {
 
     public void loadMain()
     {
-        // Scene names are matched exactly, so "Main" must be the real name; loadMenu in
-        // LoadGameScene uses "main".
-        SceneManager.LoadScene("Main");
+        SceneManager.LoadScene("main");
     }
 }

@@ -15,6 +15,11 @@ public class endlessMode : MonoBehaviour {
 	}
 
     public void EndlessStart (){
+        // The endless mode is level 11 of the gameplay scene.
+        PlayerPrefs.SetInt("Level", 11);
+        music = GameObject.FindGameObjectWithTag("music");
+        music.GetComponent<AudioSource>().volume = 0;
+        SceneManager.LoadScene(2);
     }
 
     public void loadMenu (){
