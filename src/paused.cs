@@ -45,8 +45,10 @@ public class paused : MonoBehaviour {
 	public void Unpause(){
 		flags = PlayerPrefs.GetInt("changeControllToSteering");
 
-		// flags ends up holding changeControllToSimple, since this read overwrites the one above.
-		flags = PlayerPrefs.GetInt("changeControllToSimple");
+		if (flags == 0)
+		{
+			flags = PlayerPrefs.GetInt("changeControllToSimple");
+		}
 
 		// Values 1 and 2 both show simpleControl; any other value leaves both controls hidden
 		// after pause.
