@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -17,6 +18,7 @@ public class RingTests : Scene
         objective.finalRing = new Material { name = "final" };
         objective.lvlComplete.SetActive(false);
         objective.psnger.SetActive(false);
+        objective.camLvlEnd.SetActive(false);
         rings = Objs("ring", ringCount);
         foreach (var ring in rings)
         {
@@ -45,5 +47,30 @@ public class RingTests : Scene
         Engine.Run(0.1f);
         Assert.True(objective.lvlComplete.activeSelf);
         Assert.True(objective.lvlFail == null);
+    }
+
+    [Fact]
+    public void FirstChildNeverCountsAndOnlyTheLastRingIsFinal()
+    {
+        Level(5, 4);
+        string[] Materials() => rings.Select(r => r.GetComponent<MeshRenderer>().material.name).ToArray();
+        Assert.Equal(new[] { "inactive", "active", "inactive", "inactive" }, Materials());
+        Engine.Touch(bus, rings[0]);
+        Assert.True(rings[0].activeSelf);
+        Engine.Touch(bus, rings[1]);
+        Assert.Equal(new[] { "inactive", "active", "active", "inactive" }, Materials());
+        Engine.Touch(bus, rings[2]);
+        Assert.Equal(new[] { "inactive", "active", "active", "final" }, Materials());
+        Assert.False(objective.camLvlEnd.activeSelf);
+    }
+
+    [Fact]
+    public void EndlessLevelWinUnlocksNothing()
+    {
+        PlayerPrefs.SetInt("Unlock", 4);
+        Level(11, 2);
+        Engine.Touch(bus, rings[1]);
+        Assert.True(objective.camLvlEnd.activeSelf);
+        Assert.Equal(4, PlayerPrefs.GetInt("Unlock"));
     }
 }

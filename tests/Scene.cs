@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 // The engine's state is static: one test at a time, each from a fresh state.
@@ -11,6 +12,7 @@ using Xunit;
 // Plays the host for each test: the game's build list, and objects placed as the editor would.
 public abstract class Scene
 {
+    static int placed;
     protected readonly StringWriter log = new StringWriter();
 
     protected Scene()
@@ -20,8 +22,6 @@ public abstract class Scene
         Console.SetOut(log);
     }
 
-    static int placed;
-
     // An object with a collider, each at a place of its own.
     protected static GameObject Obj(string name, string tag = "Untagged")
     {
@@ -29,22 +29,6 @@ public abstract class Scene
         obj.transform.position = new Vector3(++placed, 0, 0);
         obj.AddComponent<Collider>();
         return obj;
-    }
-
-    // The script on an object of its own, each GameObject field given a blank object named after
-    // it, with the rigidbody, animator (off) and audio source that the scripts reach for.
-    protected static T Script<T>(string tag = "Untagged") where T : MonoBehaviour, new()
-    {
-        var script = Obj(typeof(T).Name, tag).AddComponent<T>();
-        foreach (var field in typeof(T).GetFields().Where(f => f.FieldType == typeof(GameObject)))
-        {
-            var blank = Obj(field.Name);
-            blank.AddComponent<Rigidbody>();
-            blank.AddComponent<Animator>().enabled = false;
-            blank.AddComponent<AudioSource>();
-            field.SetValue(script, blank);
-        }
-        return script;
     }
 
     protected static GameObject[] Objs(string name, int count, bool active = true)
@@ -56,5 +40,41 @@ public abstract class Scene
             objs[i].SetActive(active);
         }
         return objs;
+    }
+
+    // The script on the object (else one of its own), each GameObject field given a blank object
+    // named after it, with the rigidbody, animator (off) and audio source that the scripts reach for.
+    protected static T Script<T>(GameObject on = null) where T : MonoBehaviour, new()
+    {
+        var script = (on ?? Obj(typeof(T).Name)).AddComponent<T>();
+        foreach (var field in typeof(T).GetFields().Where(f => f.FieldType == typeof(GameObject)))
+        {
+            var blank = Obj(field.Name);
+            blank.AddComponent<Rigidbody>();
+            blank.AddComponent<Animator>().enabled = false;
+            blank.AddComponent<AudioSource>();
+            field.SetValue(script, blank);
+        }
+        return script;
+    }
+
+    protected static GameObject Field(MonoBehaviour script, string name)
+    {
+        return (GameObject)script.GetType().GetField(name).GetValue(script);
+    }
+
+    protected static timer Timer()
+    {
+        var clock = Script<timer>();
+        clock.countdowntext = clock.gameObject.AddComponent<Text>();
+        clock.lvlFailed.SetActive(false);
+        return clock;
+    }
+
+    protected static Fuel_Gauge Gauge()
+    {
+        var gauge = Obj("fuel").AddComponent<Fuel_Gauge>();
+        gauge.fuelbar = Obj("fuel bar").AddComponent<Image>();
+        return gauge;
     }
 }
