@@ -73,13 +73,8 @@ namespace UnityEngine
             {
                 if (routines.Contains(routine) && frame >= routine.frame && time >= routine.at - 1e-9) Step(routine);
             }
-            foreach (var gone in destroys.SelectMany(Tree).ToList())
-            {
-                gone.destroyed = true;
-                objects.Remove(gone);
-            }
+            Remove(destroys.SelectMany(Tree).ToList());
             destroys.Clear();
-            routines.RemoveAll(r => !r.owner.gameObject.activeInHierarchy);
             foreach (var operation in loads.ToList())
             {
                 if (operation.progress < 0.9f)
@@ -119,15 +114,21 @@ namespace UnityEngine
         // Every object not kept by DontDestroyOnLoad goes, then the host builds the new scene.
         static void Load(int index)
         {
-            foreach (var gone in objects.Where(o => !o.keptOnLoad).ToList())
-            {
-                gone.destroyed = true;
-                objects.Remove(gone);
-            }
-            routines.RemoveAll(r => !r.owner.gameObject.activeInHierarchy);
+            Remove(objects.Where(o => !o.keptOnLoad).ToList());
             Scene = Scenes[index];
             Build?.Invoke(Scene);
             Scripts().ForEach(Wake);
+        }
+
+        // Destroyed objects leave the scene, and their coroutines end.
+        static void Remove(List<GameObject> gone)
+        {
+            foreach (var obj in gone)
+            {
+                obj.destroyed = true;
+                objects.Remove(obj);
+            }
+            routines.RemoveAll(r => !r.owner.gameObject.activeInHierarchy);
         }
 
         internal static bool InBuild(int index, object scene)
