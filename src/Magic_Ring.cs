@@ -10,25 +10,24 @@ public class Magic_Ring : MonoBehaviour {
 
     public GameObject magic_ringBusStop;
     /// <summary>
-    /// Only the ring's own hiding checks for the "bus" tag; everything below runs for any collider
-    /// that enters.
+    /// Runs only when the "bus" enters.
     /// </summary>
     void OnTriggerEnter(Collider other)
     {
         if (other.CompareTag("bus"))
         {
             magic_ringBusStop.SetActive(false);
+            lvl1Arrows.SetActive(true);
+            passnger.SetActive(true);
+            metroDesti.SetActive(true);
+            DoorB.GetComponent<Animator>().enabled = true;
+            DoorA.GetComponent<Animator>().enabled = true;
+            rccCam.SetActive(false);
+            Cam2.SetActive(true);
+            // Freezes the bus during boarding; Gameplay turns physics back on when a "Person" is
+            // touched.
+            metroo.GetComponent<Rigidbody>().isKinematic = true;
         }
-        lvl1Arrows.SetActive(true);
-        passnger.SetActive(true);
-        metroDesti.SetActive(true);
-        DoorB.GetComponent<Animator>().enabled = true;
-        DoorA.GetComponent<Animator>().enabled = true;
-        rccCam.SetActive(false);
-        Cam2.SetActive(true);
-        // Freezes the bus during boarding; Gameplay turns physics back on when a "Person" is
-        // touched.
-        metroo.GetComponent<Rigidbody>().isKinematic = true;
     }
 
 

@@ -14,21 +14,23 @@ public class SwitchControl : MonoBehaviour {
 	
 	}
     /// <summary>
-    /// Both handlers hide Steering and show simpleControl. Only the RCC steeringWheelControl flag
-    /// differs, and each stores its argument under its own PlayerPrefs key.
+    /// Each handler shows its own control and hides the other, sets the RCC steeringWheelControl
+    /// flag, and stores its argument under its own PlayerPrefs key, clearing the other one.
     /// </summary>
     public void changeControllToSteering(int a)
     {
         PlayerPrefs.SetInt("changeControllToSteering", a);
+        PlayerPrefs.SetInt("changeControllToSimple", 0);
         RCCCarControllerV2.Instance.steeringWheelControl = true;
-        Steering.SetActive(false);
-        simpleControl.SetActive(true);
+        Steering.SetActive(true);
+        simpleControl.SetActive(false);
         Debug.Log("Steering");
     }
 
     public void changeControllToSimple(int a)
     {
        PlayerPrefs.SetInt("changeControllToSimple", a);
+       PlayerPrefs.SetInt("changeControllToSteering", 0);
         Steering.SetActive(false);
         simpleControl.SetActive(true);
         RCCCarControllerV2.Instance.steeringWheelControl = false;

@@ -13,9 +13,11 @@ public class congoVoice : MonoBehaviour
         // Only objects tagged "Person" trigger the prompt.
         if (col.CompareTag("Person"))
         {
+            stop1.GetComponent<AudioSource>().mute = false;
             stop1.GetComponent<AudioSource>().Play();
             BGMusic.GetComponent<AudioSource>().mute = true;
 
+            StopCoroutine("wait");
             StartCoroutine("wait");
         }
 
@@ -23,7 +25,7 @@ public class congoVoice : MonoBehaviour
 
      IEnumerator wait()
     {
-        // After 4 seconds music is unmuted and the prompt source is left muted.
+        // After 4 seconds music is unmuted and the prompt source is muted until the next entry.
         yield return new WaitForSeconds(4f);
         BGMusic.GetComponent<AudioSource>().mute = false;
         stop1.GetComponent<AudioSource>().mute = true;

@@ -9,8 +9,10 @@ public class driveCarefully : MonoBehaviour {
 	/// Any collider plays the prompt and mutes the background music for 4 seconds.
 	/// </summary>
 	void OnTriggerEnter(Collider col){
+			drCarefully.GetComponent<AudioSource>().mute = false;
 			drCarefully.GetComponent<AudioSource>().Play();
 			BGMusic.GetComponent<AudioSource>().mute = true;
+			StopCoroutine ("wait");
 			StartCoroutine ("wait");
 	}
 
@@ -18,7 +20,7 @@ public class driveCarefully : MonoBehaviour {
     {
         yield return new WaitForSeconds(4f);
         BGMusic.GetComponent<AudioSource>().mute = false;
-        // The prompt source stays muted afterwards, so a later Play on it is silent.
+        // The prompt source stays muted until the next entry unmutes it.
         drCarefully.GetComponent<AudioSource>().mute = true;
     }
 

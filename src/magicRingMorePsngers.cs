@@ -16,22 +16,21 @@ public class magicRingMorePsngers : MonoBehaviour
 
     void OnTriggerEnter(Collider other)
     {
-        // Only hiding the bus-stop ring depends on the "bus" tag; everything after runs for any
-        // collider.
+        // Runs only when the "bus" enters.
         if (other.CompareTag("bus"))
         {
             magic_ringBusStop.SetActive(false);
+            lvl1Arrows.SetActive(true);
+            passnger.SetActive(true);
+            passnger1.SetActive(true);
+            otheroff.SetActive(false);
+            DoorB.GetComponent<Animator>().enabled = true;
+            DoorA.GetComponent<Animator>().enabled = true;
+            rccCam.SetActive(false);
+            Cam2.SetActive(true);
+            // Nothing in this script clears isKinematic, so metroo stays frozen after this trigger.
+            metroo.GetComponent<Rigidbody>().isKinematic = true;
         }
-        lvl1Arrows.SetActive(true);
-        passnger.SetActive(true);
-        passnger1.SetActive(true);
-        otheroff.SetActive(false);
-        DoorB.GetComponent<Animator>().enabled = true;
-        DoorA.GetComponent<Animator>().enabled = true;
-        rccCam.SetActive(false);
-        Cam2.SetActive(true);
-        // Nothing in this script clears isKinematic, so metroo stays frozen after this trigger.
-        metroo.GetComponent<Rigidbody>().isKinematic = true;
 
     }
 

@@ -50,12 +50,12 @@ public class paused : MonoBehaviour {
 			flags = PlayerPrefs.GetInt("changeControllToSimple");
 		}
 
-		// Values 1 and 2 both show simpleControl; any other value leaves both controls hidden
+		// 1 shows steering, 2 shows simpleControl; any other value leaves both controls hidden
 		// after pause.
 		if(flags==1)
 		{
-			steering.SetActive(false);
-			simpleControl.SetActive(true);
+			steering.SetActive(true);
+			simpleControl.SetActive(false);
 		}
 
 		if (flags == 2)
@@ -69,7 +69,7 @@ public class paused : MonoBehaviour {
 		pausee.SetActive(false);
 		this.timer.SetActive(true);
 		pausebutton.SetActive(true);
-		RCCCarControllerV2.Instance.steeringWheelControl = true;
+		RCCCarControllerV2.Instance.steeringWheelControl = flags != 2;
 
 
 

@@ -12,12 +12,13 @@ public class speak : MonoBehaviour
 
     /// <summary>
     /// Fires for any collider entering, with no tag check, so each entry restarts the clip and
-    /// starts another wait.
+    /// its wait.
     /// </summary>
     private void OnTriggerEnter(Collider col)
     {
         speakWelcome.GetComponent<AudioSource>().Play();
         BGMusic.GetComponent<AudioSource>().mute = true;
+        StopCoroutine("wait");
         StartCoroutine("wait");       
 
     }

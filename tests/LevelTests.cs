@@ -166,7 +166,7 @@ public class LevelTests : Scene
         Engine.Frame(0.1f);
         Assert.DoesNotContain("banner at top", log.ToString());
 
-        PlayerPrefs.SetInt("changeControllToSimple", 1);
+        PlayerPrefs.SetInt("changeControllToSimple", 2);
         pause.pause();
         Assert.Equal(0f, Time.timeScale);
         Assert.True(panel.activeSelf);
@@ -181,16 +181,16 @@ public class LevelTests : Scene
         Assert.False(panel.activeSelf);
         Assert.True(pause.timer.activeSelf && pause.pausebutton.activeSelf && pause.simpleControl.activeSelf);
         Assert.False(pause.steering.activeSelf);
-        Assert.True(car.steeringWheelControl);
+        Assert.False(car.steeringWheelControl);
         Engine.Run(1.1f);
         Assert.Equal(49, clock.timeLeft);
     }
 
     [Theory]
-    [InlineData("steering", 1, true, true)]
-    [InlineData("simple", 13, true, false)]
-    [InlineData("none", 11, false, false)]
-    public void ResumeShowsControlsForTheStoredChoice(string choice, int level, bool controls, bool timerShown)
+    [InlineData("steering", 1, true, false, true)]
+    [InlineData("steering, then simple", 13, false, true, false)]
+    [InlineData("none", 11, false, false, false)]
+    public void ResumeShowsControlsForTheStoredChoice(string choice, int level, bool steeringShown, bool simpleShown, bool timerShown)
     {
         PlayerPrefs.SetInt("Level", level);
         Obj("bus", "bus").AddComponent<RCCCarControllerV2>();
@@ -199,12 +199,12 @@ public class LevelTests : Scene
         pause.steering = switcher.Steering;
         pause.simpleControl = switcher.simpleControl;
         Engine.Frame(0.1f);
-        if (choice == "steering") switcher.changeControllToSteering(1);
-        if (choice == "simple") switcher.changeControllToSimple(2);
+        if (choice.Contains("steering")) switcher.changeControllToSteering(1);
+        if (choice.Contains("simple")) switcher.changeControllToSimple(2);
         pause.pause();
         pause.Unpause();
-        Assert.Equal(controls, pause.simpleControl.activeSelf);
-        Assert.False(pause.steering.activeSelf);
+        Assert.Equal(steeringShown, pause.steering.activeSelf);
+        Assert.Equal(simpleShown, pause.simpleControl.activeSelf);
         Assert.Equal(timerShown, pause.timer.activeSelf);
     }
 
@@ -213,16 +213,18 @@ public class LevelTests : Scene
     {
         var car = Obj("bus", "bus").AddComponent<RCCCarControllerV2>();
         var switcher = Script<SwitchControl>();
-        switcher.simpleControl.SetActive(false);
+        switcher.Steering.SetActive(false);
         Engine.Frame(0.1f);
         switcher.changeControllToSteering(1);
         Assert.Equal(1, PlayerPrefs.GetInt("changeControllToSteering"));
         Assert.True(car.steeringWheelControl);
-        Assert.False(switcher.Steering.activeSelf);
-        Assert.True(switcher.simpleControl.activeSelf);
+        Assert.True(switcher.Steering.activeSelf);
+        Assert.False(switcher.simpleControl.activeSelf);
         switcher.changeControllToSimple(2);
         Assert.Equal(2, PlayerPrefs.GetInt("changeControllToSimple"));
         Assert.False(car.steeringWheelControl);
+        Assert.False(switcher.Steering.activeSelf);
+        Assert.True(switcher.simpleControl.activeSelf);
     }
 
     [Fact]
