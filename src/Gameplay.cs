@@ -43,7 +43,7 @@ public class Gameplay : MonoBehaviour
     /// <summary>
     /// Holds the "Level" value re-read on every trigger entry.
     /// </summary>
-    int ob;
+    int currentLevel;
     public GameObject diraactionalArrow;
     /// <summary>
     /// Pairs by index with psngrTransformObj: entry i is moved onto the matching object's position.
@@ -62,7 +62,7 @@ public class Gameplay : MonoBehaviour
     /// Level number read from PlayerPrefs; 0 or anything above 13 matches no branch below and
     /// leaves the scene as authored.
     /// </summary>
-    int flag;
+    int level;
     //checking which level to load
 
     // Use this for initialization
@@ -70,9 +70,9 @@ public class Gameplay : MonoBehaviour
     {
       
         //loading level by player pref
-        flag = PlayerPrefs.GetInt("Level");
+        level = PlayerPrefs.GetInt("Level");
         //level 1
-        if (flag == 1)
+        if (level == 1)
         {
             // Stored for the timer script to read; each level writes its own seconds, while levels
             // 11 and 13 write none and disable the timer instead.
@@ -83,14 +83,14 @@ public class Gameplay : MonoBehaviour
             fuel.SetActive(false);
             fuelGUI.SetActive(false);
 
-            transform.position = Start_Pints[flag].transform.position;// Start position
-            transform.rotation = Start_Pints[flag].transform.rotation;// Start rotation
+            transform.position = Start_Pints[level].transform.position;// Start position
+            transform.rotation = Start_Pints[level].transform.rotation;// Start rotation
             Fuel_G.gameObject.GetComponent<Fuel_Gauge>().enabled = false;
             levels[0].SetActive(true);
 
         }
         //level 2
-        if (flag == 2)
+        if (level == 2)
         {
             PlayerPrefs.SetInt("Timer", 80);
        
@@ -101,15 +101,15 @@ public class Gameplay : MonoBehaviour
             fuel.SetActive(false);
             fuelGUI.SetActive(false);
 
-            transform.position = Start_Pints[flag].transform.position;// Start position
-            transform.rotation = Start_Pints[flag].transform.rotation;// Start rotation
+            transform.position = Start_Pints[level].transform.position;// Start position
+            transform.rotation = Start_Pints[level].transform.rotation;// Start rotation
             levels[1].SetActive(true);
             // Only level 2 swaps the rotating camera for the RCC camera at start.
             camRotation.SetActive(false);
             rccCam.SetActive(true);
         }
         // level 3
-        if (flag == 3)
+        if (level == 3)
         {
             PlayerPrefs.SetInt("Timer", 80);
           
@@ -120,13 +120,13 @@ public class Gameplay : MonoBehaviour
 
             fuelGUI.SetActive(false);
             diraactionalArrow.SetActive(false);
-            transform.position = Start_Pints[flag].transform.position;// Start position
-            transform.rotation = Start_Pints[flag].transform.rotation;// Start rotation
+            transform.position = Start_Pints[level].transform.position;// Start position
+            transform.rotation = Start_Pints[level].transform.rotation;// Start rotation
             levels[2].SetActive(true);
 
         }
         // level 4
-        if (flag == 4)
+        if (level == 4)
         {
             PlayerPrefs.SetInt("Timer", 45);
          
@@ -135,12 +135,12 @@ public class Gameplay : MonoBehaviour
             Fuel_G.gameObject.GetComponent<Fuel_Gauge>().enabled = false;
             fuel.SetActive(false);
             fuelGUI.SetActive(false);
-            transform.position = Start_Pints[flag].transform.position;// Start position
-            transform.rotation = Start_Pints[flag].transform.rotation;// Start rotation
+            transform.position = Start_Pints[level].transform.position;// Start position
+            transform.rotation = Start_Pints[level].transform.rotation;// Start rotation
             levels[3].SetActive(true);
         }
         // level 5
-        if (flag == 5)
+        if (level == 5)
         {
             PlayerPrefs.SetInt("Timer", 80);
         
@@ -150,13 +150,13 @@ public class Gameplay : MonoBehaviour
             Fuel_G.gameObject.GetComponent<Fuel_Gauge>().enabled = false;
             fuel.SetActive(false);
             fuelGUI.SetActive(false);
-            transform.position = Start_Pints[flag].transform.position;// Start position
-            transform.rotation = Start_Pints[flag].transform.rotation;// Start rotation
+            transform.position = Start_Pints[level].transform.position;// Start position
+            transform.rotation = Start_Pints[level].transform.rotation;// Start rotation
             levels[4].SetActive(true);
 
         }
         // level 6
-        if (flag == 6)
+        if (level == 6)
         {
             PlayerPrefs.SetInt("Timer", 55);
             // Levels 6 to 9 set a night look: headlights, the second skybox and gray ambient
@@ -172,13 +172,13 @@ public class Gameplay : MonoBehaviour
             RenderSettings.ambientLight = Color.gray;
             fuel.SetActive(false);
             fuelGUI.SetActive(false);
-            transform.position = Start_Pints[flag].transform.position;// Start position
-            transform.rotation = Start_Pints[flag].transform.rotation;// Start rotation
+            transform.position = Start_Pints[level].transform.position;// Start position
+            transform.rotation = Start_Pints[level].transform.rotation;// Start rotation
             levels[5].SetActive(true);
 
         }
         //level 7
-        if (flag == 7)
+        if (level == 7)
         {
             PlayerPrefs.SetInt("Timer", 45);
             HeadLights.SetActive(true);
@@ -189,13 +189,13 @@ public class Gameplay : MonoBehaviour
             RenderSettings.ambientLight = Color.gray;
             fuel.SetActive(false);
             fuelGUI.SetActive(false);
-            transform.position = Start_Pints[flag].transform.position;// Start position
-            transform.rotation = Start_Pints[flag].transform.rotation;// Start rotation
+            transform.position = Start_Pints[level].transform.position;// Start position
+            transform.rotation = Start_Pints[level].transform.rotation;// Start rotation
             levels[6].SetActive(true);
 
         }
         //level 8
-        if (flag == 8)
+        if (level == 8)
         {
             PlayerPrefs.SetInt("Timer", 99);
             HeadLights.SetActive(true);
@@ -207,12 +207,12 @@ public class Gameplay : MonoBehaviour
             RenderSettings.ambientLight = Color.gray;
             fuel.SetActive(false);
             fuelGUI.SetActive(false);
-            transform.position = Start_Pints[flag].transform.position;// Start position
-            transform.rotation = Start_Pints[flag].transform.rotation;// Start rotation
+            transform.position = Start_Pints[level].transform.position;// Start position
+            transform.rotation = Start_Pints[level].transform.rotation;// Start rotation
             levels[7].SetActive(true);
         }
         //level 9
-        if (flag == 9)
+        if (level == 9)
         {
             PlayerPrefs.SetInt("Timer", 99);
             HeadLights.SetActive(true);
@@ -224,12 +224,12 @@ public class Gameplay : MonoBehaviour
             Fuel_G.gameObject.GetComponent<Fuel_Gauge>().enabled = false;
             fuel.SetActive(false);
             fuelGUI.SetActive(false);
-            transform.position = Start_Pints[flag].transform.position;// Start position
-            transform.rotation = Start_Pints[flag].transform.rotation;// Start rotation
+            transform.position = Start_Pints[level].transform.position;// Start position
+            transform.rotation = Start_Pints[level].transform.rotation;// Start rotation
             levels[8].SetActive(true);
         }
         // level 10
-        if (flag == 10)
+        if (level == 10)
         {
             PlayerPrefs.SetInt("Timer", 99);
             diraactionalArrow.SetActive(false);
@@ -238,46 +238,46 @@ public class Gameplay : MonoBehaviour
             Fuel_G.gameObject.GetComponent<Fuel_Gauge>().enabled = false;
             fuel.SetActive(false);
             fuelGUI.SetActive(false);
-            transform.position = Start_Pints[flag].transform.position;// Start position
-            transform.rotation = Start_Pints[flag].transform.rotation;// Start rotation
+            transform.position = Start_Pints[level].transform.position;// Start position
+            transform.rotation = Start_Pints[level].transform.rotation;// Start rotation
             levels[9].SetActive(true);
 
         }
         //level 11
-        if (flag == 11)
+        if (level == 11)
         {
 
             // Level 11 sets no timer value, keeps the arrow and fuel, and turns off the timer
             // script and its display.
-            transform.position = Start_Pints[flag].transform.position;// Start position
-            transform.rotation = Start_Pints[flag].transform.rotation;// Start rotation
+            transform.position = Start_Pints[level].transform.position;// Start position
+            transform.rotation = Start_Pints[level].transform.rotation;// Start rotation
             timerOff.gameObject.GetComponent<timer>().enabled = false;
             timerGUIOff.SetActive(false);
             levels[10].SetActive(true);
 
         }
         //level 12
-        if (flag == 12)
+        if (level == 12)
         {
             // Level 12 keeps the directional arrow on, unlike levels 1 to 10 and 13.
             PlayerPrefs.SetInt("Timer", 99);
 
 
-            transform.position = Start_Pints[flag].transform.position;// Start position
-            transform.rotation = Start_Pints[flag].transform.rotation;// Start rotation
+            transform.position = Start_Pints[level].transform.position;// Start position
+            transform.rotation = Start_Pints[level].transform.rotation;// Start rotation
             Fuel_G.gameObject.GetComponent<Fuel_Gauge>().enabled = false;
             fuel.SetActive(false);
             fuelGUI.SetActive(false);
             levels[11].SetActive(true);
         }
         //level 13
-        if (flag == 13)
+        if (level == 13)
         {
             diraactionalArrow.SetActive(false);
      
 
-            transform.position = Start_Pints[flag].transform.position;// Start position
-            transform.rotation = Start_Pints[flag].transform.rotation;// Start rotation
+            transform.position = Start_Pints[level].transform.position;// Start position
+            transform.rotation = Start_Pints[level].transform.rotation;// Start rotation
             Fuel_G.gameObject.GetComponent<Fuel_Gauge>().enabled = false;
             fuel.SetActive(false);
             fuelGUI.SetActive(false);
@@ -322,133 +322,134 @@ public class Gameplay : MonoBehaviour
         }
         // Read here rather than cached in Start, so a "Level" change during play takes effect on
         // the next trigger.
-        ob = PlayerPrefs.GetInt("Level");
+        currentLevel = PlayerPrefs.GetInt("Level");
         //for checkpoints
         if (true == col.CompareTag("ring1"))
         {
             // Level 1 uses element 0, so a level of 0 would index -1 and throw.
-            transform.position = ringBustransform[ob - 1].transform.position;// CheckPoint position
-            transform.rotation = ringBustransform[ob - 1].transform.rotation;// CheckPoint rotation
+            transform.position = ringBustransform[currentLevel - 1].transform.position;// CheckPoint position
+            transform.rotation = ringBustransform[currentLevel - 1].transform.rotation;// CheckPoint rotation
         }
 
         if (true == col.CompareTag("ringEndlvl1"))
         {
-            transform.position = ringBustransform[ob - 1].transform.position;// CheckPoint position
-            transform.rotation = ringBustransform[ob - 1].transform.rotation;// CheckPoint rotation
+            transform.position = ringBustransform[currentLevel - 1].transform.position;// CheckPoint position
+            transform.rotation = ringBustransform[currentLevel - 1].transform.rotation;// CheckPoint rotation
 
         }
         if (true == col.CompareTag("ringlvl3"))
         {
-            transform.position = ringBustransform[ob - 1].transform.position;// CheckPoint position
-            transform.rotation = ringBustransform[ob - 1].transform.rotation;// CheckPoint rotation
+            transform.position = ringBustransform[currentLevel - 1].transform.position;// CheckPoint position
+            transform.rotation = ringBustransform[currentLevel - 1].transform.rotation;// CheckPoint rotation
 
         }
         if (true == col.CompareTag("ringlvl5"))
         {
-            transform.position = ringBustransform[ob - 1].transform.position;// CheckPoint position
-            transform.rotation = ringBustransform[ob - 1].transform.rotation;// CheckPoint rotation
+            transform.position = ringBustransform[currentLevel - 1].transform.position;// CheckPoint position
+            transform.rotation = ringBustransform[currentLevel - 1].transform.rotation;// CheckPoint rotation
 
         }
         // Same tag as the block above; both run and set the same position twice.
         if (true == col.CompareTag("ringlvl5"))
         {
-            transform.position = ringBustransform[ob - 1].transform.position;// CheckPoint position
-            transform.rotation = ringBustransform[ob - 1].transform.rotation;// CheckPoint rotation
+            transform.position = ringBustransform[currentLevel - 1].transform.position;// CheckPoint position
+            transform.rotation = ringBustransform[currentLevel - 1].transform.rotation;// CheckPoint rotation
 
         }
 
         if (true == col.CompareTag("ringlvl6"))
         {
-            transform.position = ringBustransform[ob - 1].transform.position;// CheckPoint position
-            transform.rotation = ringBustransform[ob - 1].transform.rotation;// CheckPoint rotation
+            transform.position = ringBustransform[currentLevel - 1].transform.position;// CheckPoint position
+            transform.rotation = ringBustransform[currentLevel - 1].transform.rotation;// CheckPoint rotation
 
         }
         if (true == col.CompareTag("ringlvl8"))
         {
-            transform.position = ringBustransform[ob - 1].transform.position;// CheckPoint position
-            transform.rotation = ringBustransform[ob - 1].transform.rotation;// CheckPoint rotation
+            transform.position = ringBustransform[currentLevel - 1].transform.position;// CheckPoint position
+            transform.rotation = ringBustransform[currentLevel - 1].transform.rotation;// CheckPoint rotation
 
         }
         if (true == col.CompareTag("ringlvl9"))
         {
-            transform.position = ringBustransform[ob - 1].transform.position;// CheckPoint position
-            transform.rotation = ringBustransform[ob - 1].transform.rotation;// CheckPoint rotation
+            transform.position = ringBustransform[currentLevel - 1].transform.position;// CheckPoint position
+            transform.rotation = ringBustransform[currentLevel - 1].transform.rotation;// CheckPoint rotation
 
         }
         if (true == col.CompareTag("ringlvl10"))
         {
-            transform.position = ringBustransform[ob - 1].transform.position;// CheckPoint position
-            transform.rotation = ringBustransform[ob - 1].transform.rotation;// CheckPoint rotation
+            transform.position = ringBustransform[currentLevel - 1].transform.position;// CheckPoint position
+            transform.rotation = ringBustransform[currentLevel - 1].transform.rotation;// CheckPoint rotation
 
         }
 
         // Infinite-mode checkpoints step along ringBustransform from level minus one: infStart1
-        // uses ob - 1 and infEnd5 uses ob + 8. With level 11 that spans elements 10 to 19.
+        // uses currentLevel - 1 and infEnd5 uses currentLevel + 8. With level 11 that spans elements
+        // 10 to 19.
         if (true == col.CompareTag("infStart1"))
         {
-            transform.position = ringBustransform[ob - 1].transform.position;// CheckPoint position
-            transform.rotation = ringBustransform[ob - 1].transform.rotation;// CheckPoint rotation
+            transform.position = ringBustransform[currentLevel - 1].transform.position;// CheckPoint position
+            transform.rotation = ringBustransform[currentLevel - 1].transform.rotation;// CheckPoint rotation
             // Each checkpoint also puts its passenger back at the matching spawn point.
             psngrTransform[0].transform.position = psngrTransformObj[0].transform.position;
         }
         if (true == col.CompareTag("infStart2"))
         {
-            transform.position = ringBustransform[ob].transform.position;// CheckPoint position
-            transform.rotation = ringBustransform[ob].transform.rotation;// CheckPoint rotation
+            transform.position = ringBustransform[currentLevel].transform.position;// CheckPoint position
+            transform.rotation = ringBustransform[currentLevel].transform.rotation;// CheckPoint rotation
             psngrTransform[1].transform.position = psngrTransformObj[1].transform.position;
         }
         if (true == col.CompareTag("infStart3"))
         {
-            transform.position = ringBustransform[ob + 1].transform.position;// CheckPoint position
-            transform.rotation = ringBustransform[ob + 1].transform.rotation;// CheckPoint rotation
+            transform.position = ringBustransform[currentLevel + 1].transform.position;// CheckPoint position
+            transform.rotation = ringBustransform[currentLevel + 1].transform.rotation;// CheckPoint rotation
             psngrTransform[2].transform.position = psngrTransformObj[2].transform.position;
         }
         if (true == col.CompareTag("infStart4"))
         {
-            transform.position = ringBustransform[ob + 2].transform.position;// CheckPoint position
-            transform.rotation = ringBustransform[ob + 2].transform.rotation;// CheckPoint rotation
+            transform.position = ringBustransform[currentLevel + 2].transform.position;// CheckPoint position
+            transform.rotation = ringBustransform[currentLevel + 2].transform.rotation;// CheckPoint rotation
             psngrTransform[3].transform.position = psngrTransformObj[3].transform.position;
         }
         if (true == col.CompareTag("infStart5"))
         {
-            transform.position = ringBustransform[ob + 3].transform.position;// CheckPoint position
-            transform.rotation = ringBustransform[ob + 3].transform.rotation;// CheckPoint rotation
+            transform.position = ringBustransform[currentLevel + 3].transform.position;// CheckPoint position
+            transform.rotation = ringBustransform[currentLevel + 3].transform.rotation;// CheckPoint rotation
             psngrTransform[4].transform.position = psngrTransformObj[4].transform.position;
         }
 
 
         if (true == col.CompareTag("infEnd1"))
         {
-            transform.position = ringBustransform[ob + 4].transform.position;// CheckPoint position
-            transform.rotation = ringBustransform[ob + 4].transform.rotation;// CheckPoint rotation
+            transform.position = ringBustransform[currentLevel + 4].transform.position;// CheckPoint position
+            transform.rotation = ringBustransform[currentLevel + 4].transform.rotation;// CheckPoint rotation
             psngrTransform[5].transform.position = psngrTransformObj[5].transform.position;
 
         }
         if (true == col.CompareTag("infEnd2"))
         {
-            transform.position = ringBustransform[ob + 5].transform.position;// CheckPoint position
-            transform.rotation = ringBustransform[ob + 5].transform.rotation;// CheckPoint rotation
+            transform.position = ringBustransform[currentLevel + 5].transform.position;// CheckPoint position
+            transform.rotation = ringBustransform[currentLevel + 5].transform.rotation;// CheckPoint rotation
             psngrTransform[6].transform.position = psngrTransformObj[6].transform.position;
 
         }
         if (true == col.CompareTag("infEnd3"))
         {
-            transform.position = ringBustransform[ob + 6].transform.position;// CheckPoint position
-            transform.rotation = ringBustransform[ob + 6].transform.rotation;// CheckPoint rotation
+            transform.position = ringBustransform[currentLevel + 6].transform.position;// CheckPoint position
+            transform.rotation = ringBustransform[currentLevel + 6].transform.rotation;// CheckPoint rotation
             psngrTransform[7].transform.position = psngrTransformObj[7].transform.position;
 
         }
         if (true == col.CompareTag("infEnd4"))
         {
-            transform.position = ringBustransform[ob + 7].transform.position;// CheckPoint position
-            transform.rotation = ringBustransform[ob + 7].transform.rotation;// CheckPoint rotation
+            transform.position = ringBustransform[currentLevel + 7].transform.position;// CheckPoint position
+            transform.rotation = ringBustransform[currentLevel + 7].transform.rotation;// CheckPoint rotation
             psngrTransform[8].transform.position = psngrTransformObj[8].transform.position;
 
         }
         if (true == col.CompareTag("infEnd5"))
         {
-            transform.position = ringBustransform[ob + 8].transform.position;// CheckPoint position
-            transform.rotation = ringBustransform[ob + 8].transform.rotation;// CheckPoint rotation
+            transform.position = ringBustransform[currentLevel + 8].transform.position;// CheckPoint position
+            transform.rotation = ringBustransform[currentLevel + 8].transform.rotation;// CheckPoint rotation
             psngrTransform[9].transform.position = psngrTransformObj[9].transform.position;
 
         }
