@@ -10,7 +10,7 @@ using UnityEngine.SceneManagement;
 public class camTransform : MonoBehaviour
 {
     public GameObject[] Cam_Position;
-    int ob;
+    int level;
 
     // Use this for initialization
     void Start()
@@ -18,56 +18,56 @@ public class camTransform : MonoBehaviour
 
         // PlayerPrefs returns 0 when "Level" was never saved; no branch matches 0 or values above
         // 9, so the object keeps its scene pose.
-        ob = PlayerPrefs.GetInt("Level"); //it will return you the current Level
+        level = PlayerPrefs.GetInt("Level"); //it will return you the current Level
 
-        if (ob == 1)
+        if (level == 1)
         {
             // Level n reads index n-1, so Cam_Position needs as many entries as the highest level
             // used, e.g. 9 entries for level 9.
-            transform.position = Cam_Position[ob - 1].transform.position;
+            transform.position = Cam_Position[level - 1].transform.position;
             // Rotation is copied too, so the view faces the way the marker does.
-            transform.rotation = Cam_Position[ob - 1].transform.rotation;
+            transform.rotation = Cam_Position[level - 1].transform.rotation;
 
         }
-        if (ob == 2)
+        if (level == 2)
         {
-            transform.position = Cam_Position[ob - 1].transform.position;
-            transform.rotation = Cam_Position[ob - 1].transform.rotation;
+            transform.position = Cam_Position[level - 1].transform.position;
+            transform.rotation = Cam_Position[level - 1].transform.rotation;
         }
-        if (ob == 3)
+        if (level == 3)
         {
-            transform.position = Cam_Position[ob - 1].transform.position;
-            transform.rotation = Cam_Position[ob - 1].transform.rotation;
+            transform.position = Cam_Position[level - 1].transform.position;
+            transform.rotation = Cam_Position[level - 1].transform.rotation;
         }
-        if (ob == 4)
+        if (level == 4)
         {
-            transform.position = Cam_Position[ob - 1].transform.position;
-            transform.rotation = Cam_Position[ob - 1].transform.rotation;
+            transform.position = Cam_Position[level - 1].transform.position;
+            transform.rotation = Cam_Position[level - 1].transform.rotation;
         }
-        if (ob == 5)
+        if (level == 5)
         {
-            transform.position = Cam_Position[ob - 1].transform.position;
-            transform.rotation = Cam_Position[ob - 1].transform.rotation;
+            transform.position = Cam_Position[level - 1].transform.position;
+            transform.rotation = Cam_Position[level - 1].transform.rotation;
         }
-        if (ob == 6)
+        if (level == 6)
         {
-            transform.position = Cam_Position[ob - 1].transform.position;
-            transform.rotation = Cam_Position[ob - 1].transform.rotation;
+            transform.position = Cam_Position[level - 1].transform.position;
+            transform.rotation = Cam_Position[level - 1].transform.rotation;
         }
-        if (ob == 7)
+        if (level == 7)
         {
-            transform.position = Cam_Position[ob - 1].transform.position;
-            transform.rotation = Cam_Position[ob - 1].transform.rotation;
+            transform.position = Cam_Position[level - 1].transform.position;
+            transform.rotation = Cam_Position[level - 1].transform.rotation;
         }
-        if (ob == 8)
+        if (level == 8)
         {
-            transform.position = Cam_Position[ob - 1].transform.position;
-            transform.rotation = Cam_Position[ob - 1].transform.rotation;
+            transform.position = Cam_Position[level - 1].transform.position;
+            transform.rotation = Cam_Position[level - 1].transform.rotation;
         }
-        if (ob == 9)
+        if (level == 9)
         {
-            transform.position = Cam_Position[ob - 1].transform.position;
-            transform.rotation = Cam_Position[ob - 1].transform.rotation;
+            transform.position = Cam_Position[level - 1].transform.position;
+            transform.rotation = Cam_Position[level - 1].transform.rotation;
         }
 
     }
