@@ -11,29 +11,29 @@ public class infintyEndRings : MonoBehaviour
     public GameObject metro;
     public GameObject rccCam;
     public GameObject DoorClose;
-    int flag;
+    int level;
     public GameObject cam;
 
-    int c, d;
+    int endRingIndex, startRingIndex;
 
     public void OnTriggerEnter(Collider col)
     {
         if (col.CompareTag("bus"))
         {
-            flag = PlayerPrefs.GetInt("Level");
-            if (flag == 11)
+            level = PlayerPrefs.GetInt("Level");
+            if (level == 11)
             {
                 Fuel_Gauge.Instance.fuelbar.fillAmount = 1;
             }
 
-            // c keeps the end ring chosen by infintyRings so the coroutine can hide it after the
-            // wait.
-            c = infintyRings.b;
-            d = randomSpawning.g;
+            // endRingIndex keeps the end ring chosen by infintyRings so the coroutine can hide it
+            // after the wait.
+            endRingIndex = infintyRings.endRingIndex;
+            startRingIndex = randomSpawning.ringIndex;
 
-            // Re-shows randomSpawning's ring at index g, the one infintyRings hides 5 seconds
+            // Re-shows randomSpawning's ring at ringIndex, the one infintyRings hides 5 seconds
             // after entry.
-            randomSpawning.Instance.randomRings[d].SetActive(true);
+            randomSpawning.Instance.randomRings[startRingIndex].SetActive(true);
             // Kinematic holds metro still while the doors play; cleared again after 4 seconds.
             metro.GetComponent<Rigidbody>().isKinematic = true;
             DoorB.SetActive(true);
@@ -56,7 +56,7 @@ public class infintyEndRings : MonoBehaviour
         yield return new WaitForSeconds(4f);
         rccCam.SetActive(true);
 
-        infintyRings.Instance.randomEndRings[c].SetActive(false);
+        infintyRings.Instance.randomEndRings[endRingIndex].SetActive(false);
 
         rccCam.SetActive(true);
         DoorB.SetActive(false);

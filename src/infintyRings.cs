@@ -7,14 +7,14 @@ public class infintyRings : MonoBehaviour
     public static infintyRings Instance { get; set; }
 
     /// <summary>
-    /// a holds the spawn ring to hide later. b is static and holds the chosen end ring, which
-    /// infintyEndRings reads.
+    /// startRingIndex holds the spawn ring to hide later. endRingIndex is static and holds the
+    /// chosen end ring, which infintyEndRings reads.
     /// </summary>
-    static int a;
-    static public int b;
+    static int startRingIndex;
+    static public int endRingIndex;
     public GameObject[] randomEndRings;
 
-    int flag;
+    int level;
 
     // Use this for initialization
     void Start()
@@ -33,15 +33,15 @@ public class infintyRings : MonoBehaviour
         // Instance is set only on a trigger, so infintyEndRings can reach randomEndRings only
         // after a ring was entered.
         Instance = this;
-        flag = PlayerPrefs.GetInt("Level");
+        level = PlayerPrefs.GetInt("Level");
 
         if (col.CompareTag("bus"))
         {
-            // Copied now so the coroutine hides the ring that was current on entry, even if g
-            // changes during the wait.
-            a = randomSpawning.g;
+            // Copied now so the coroutine hides the ring that was current on entry, even if
+            // ringIndex changes during the wait.
+            startRingIndex = randomSpawning.ringIndex;
 
-            if (flag == 11)
+            if (level == 11)
             {
                 // Level 11 refills the fuel bar at every ring.
                 Fuel_Gauge.Instance.fuelbar.fillAmount = 1;
@@ -49,27 +49,27 @@ public class infintyRings : MonoBehaviour
 
             StartCoroutine("waitringOff");
 
-            // Integer Range excludes the max, so b runs 0 to Length-1; only 0 to 4 are handled
-            // below.
-            b = UnityEngine.Random.Range(0, randomEndRings.Length);
+            // Integer Range excludes the max, so endRingIndex runs 0 to Length-1; only 0 to 4 are
+            // handled below.
+            endRingIndex = UnityEngine.Random.Range(0, randomEndRings.Length);
 
-            if (b == 0)
+            if (endRingIndex == 0)
             {
                 randomEndRings[0].SetActive(true);
             }
-            if (b == 1)
+            if (endRingIndex == 1)
             {
                 randomEndRings[1].SetActive(true);
             }
-            if (b == 2)
+            if (endRingIndex == 2)
             {
                 randomEndRings[2].SetActive(true);
             }
-            if (b == 3)
+            if (endRingIndex == 3)
             {
                 randomEndRings[3].SetActive(true);
             }
-            if (b == 4)
+            if (endRingIndex == 4)
             {
                 randomEndRings[4].SetActive(true);
             }
@@ -84,7 +84,7 @@ public class infintyRings : MonoBehaviour
     {
         Debug.Log("chal ra hai boss");
         yield return new WaitForSeconds(5f);
-        randomSpawning.Instance.randomRings[a].SetActive(false);
+        randomSpawning.Instance.randomRings[startRingIndex].SetActive(false);
     }
 
 }

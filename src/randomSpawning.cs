@@ -13,7 +13,7 @@ public class randomSpawning : MonoBehaviour
 
 
 
-    public static int g;
+    public static int ringIndex;
 
 
     // Start is called before the first frame update
@@ -21,30 +21,30 @@ public class randomSpawning : MonoBehaviour
     {
         Instance = this;
 
-        // Random.Range with int arguments excludes the max, so g runs from 0 to randomRings.Length
-        // - 1. Only indexes 0 to 4 are checked below, so any ring past the fifth is never switched
-        // on.
-        g = Random.Range(0, randomRings.Length); //Returns a random number
+        // Random.Range with int arguments excludes the max, so ringIndex runs from 0 to
+        // randomRings.Length - 1. Only indexes 0 to 4 are checked below, so any ring past the
+        // fifth is never switched on.
+        ringIndex = Random.Range(0, randomRings.Length); //Returns a random number
         Debug.Log(randomRings);
 
-        if (g == 0)
+        if (ringIndex == 0)
         {
             randomRings[0].SetActive(true);
         }
 
-        if (g == 1)
+        if (ringIndex == 1)
         {
             randomRings[1].SetActive(true);
         }
-        if (g == 2)
+        if (ringIndex == 2)
         {
             randomRings[2].SetActive(true);
         }
-        if (g == 3)
+        if (ringIndex == 3)
         {
             randomRings[3].SetActive(true);
         }
-        if (g == 4)
+        if (ringIndex == 4)
         {
             randomRings[4].SetActive(true);
         }
