@@ -17,9 +17,9 @@ public class SwitchControl : MonoBehaviour {
     /// Each handler shows its own control and hides the other, sets the RCC steeringWheelControl
     /// flag, and stores its argument under its own PlayerPrefs key, clearing the other one.
     /// </summary>
-    public void changeControllToSteering(int a)
+    public void changeControllToSteering(int control)
     {
-        PlayerPrefs.SetInt("changeControllToSteering", a);
+        PlayerPrefs.SetInt("changeControllToSteering", control);
         PlayerPrefs.SetInt("changeControllToSimple", 0);
         RCCCarControllerV2.Instance.steeringWheelControl = true;
         Steering.SetActive(true);
@@ -27,9 +27,9 @@ public class SwitchControl : MonoBehaviour {
         Debug.Log("Steering");
     }
 
-    public void changeControllToSimple(int a)
+    public void changeControllToSimple(int control)
     {
-       PlayerPrefs.SetInt("changeControllToSimple", a);
+       PlayerPrefs.SetInt("changeControllToSimple", control);
        PlayerPrefs.SetInt("changeControllToSteering", 0);
         Steering.SetActive(false);
         simpleControl.SetActive(true);

@@ -12,9 +12,9 @@ public class paused : MonoBehaviour {
 
 	public  GameObject timer;
 
-	int f;
+	int level;
 
-	int flags;
+	int control;
 	// Use this for initialization
 	void Start () {
 		pausedd = false;
@@ -43,22 +43,22 @@ public class paused : MonoBehaviour {
 		
 }
 	public void Unpause(){
-		flags = PlayerPrefs.GetInt("changeControllToSteering");
+		control = PlayerPrefs.GetInt("changeControllToSteering");
 
-		if (flags == 0)
+		if (control == 0)
 		{
-			flags = PlayerPrefs.GetInt("changeControllToSimple");
+			control = PlayerPrefs.GetInt("changeControllToSimple");
 		}
 
 		// 1 shows steering, 2 shows simpleControl; any other value leaves both controls hidden
 		// after pause.
-		if(flags==1)
+		if(control==1)
 		{
 			steering.SetActive(true);
 			simpleControl.SetActive(false);
 		}
 
-		if (flags == 2)
+		if (control == 2)
 		{
 			steering.SetActive(false);
 			simpleControl.SetActive(true);
@@ -69,18 +69,18 @@ public class paused : MonoBehaviour {
 		pausee.SetActive(false);
 		this.timer.SetActive(true);
 		pausebutton.SetActive(true);
-		RCCCarControllerV2.Instance.steeringWheelControl = flags != 2;
+		RCCCarControllerV2.Instance.steeringWheelControl = control != 2;
 
 
 
-		f = PlayerPrefs.GetInt("Level");
+		level = PlayerPrefs.GetInt("Level");
 		// Levels 11 and 13 keep the timer hidden after resume.
-		if(f==11)
+		if(level==11)
 		{
 			this.timer.SetActive(false);
 		}
 
-		if(f==13)
+		if(level==13)
 		{
 			this.timer.SetActive(false);
 		}
