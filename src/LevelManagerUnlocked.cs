@@ -8,34 +8,33 @@ public class LevelManagerUnlocked : MonoBehaviour
 {
    
         public GameObject[] Lock;
-        int flag;
+        int highest;
         // Use this for initialization
-        int R;
+        int unlock;
   
-    int a=1;
+    int level=1;
 
     void Start()
     {
 
         // The highest of "Unlock" and "reminder" is used, so the unlocked count never goes down.
-        R = PlayerPrefs.GetInt("Unlock");
+        unlock = PlayerPrefs.GetInt("Unlock");
         Debug.Log(PlayerPrefs.GetInt("reminder"));
-        flag = PlayerPrefs.GetInt("reminder");
-        if (flag <= R) 
+        highest = PlayerPrefs.GetInt("reminder");
+        if (highest <= unlock) 
         {
 
-            PlayerPrefs.GetInt("reminder");
-            flag = R;
+            highest = unlock;
         }
-        // Starts at 1, so Lock[0] is never hidden; Lock needs at least flag + 1 entries.
-        while (a <= flag)
+        // Starts at 1, so Lock[0] is never hidden; Lock needs at least highest + 1 entries.
+        while (level <= highest)
         {
-            Debug.Log(flag);
-            Lock[a].SetActive(false);        
-            a++;
+            Debug.Log(highest);
+            Lock[level].SetActive(false);        
+            level++;
         }
         // Saved back so the count survives even if "Unlock" is lowered later.
-        PlayerPrefs.SetInt("reminder",flag);
+        PlayerPrefs.SetInt("reminder",highest);
         Debug.Log(PlayerPrefs.GetInt("reminder")+"Value of Reminder Is Set");
     }
 
