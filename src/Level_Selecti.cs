@@ -22,9 +22,9 @@ public class Level_Selecti : MonoBehaviour {
     /// Remembers the chosen level for Gameplay.Start, then loads scene index 2 with the loading
     /// screen.
     /// </summary>
-    public void loadLevel(int a)
+    public void loadLevel(int level)
     {
-        PlayerPrefs.SetInt("Level",a);
+        PlayerPrefs.SetInt("Level",level);
         StartCoroutine(LoadAsyncronously(2));
         loadingScreen.SetActive(true);
 
@@ -39,9 +39,9 @@ public class Level_Selecti : MonoBehaviour {
         AdsManager.Instance.HideBanner();
         AdsManager.Instance.ShowBannerAtTop();
     }
-    IEnumerator LoadAsyncronously(int a)
+    IEnumerator LoadAsyncronously(int sceneIndex)
     {
-        AsyncOperation operation = SceneManager.LoadSceneAsync(a);
+        AsyncOperation operation = SceneManager.LoadSceneAsync(sceneIndex);
 
       while(!operation.isDone)
         {

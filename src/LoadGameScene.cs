@@ -13,7 +13,6 @@ public class LoadGameScene : MonoBehaviour {
         // Undoes a pause carried over from the previous scene.
         Time.timeScale = 1;
     }
-    int R;
   
 
     /// <summary>
@@ -48,16 +47,15 @@ public class LoadGameScene : MonoBehaviour {
 
 
     }
-  IEnumerator LoadAsyncronously(int a)
+  IEnumerator LoadAsyncronously(int sceneIndex)
     {
-        AsyncOperation operation = SceneManager.LoadSceneAsync(a);
+        AsyncOperation operation = SceneManager.LoadSceneAsync(sceneIndex);
 
         while (!operation.isDone)
         {
             // Same 0.9 scaling as in level selection, so the bar fills completely.
             float progress = Mathf.Clamp01( operation.progress / 0.9f);
             slider.value = progress;
-            float temp = progress * 100f;
             yield return null;
         }
     }
